@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class CleanUIOpacityOverride : MonoBehaviour
+{
+    public float OpacityOverride { get; set; }
+}
