@@ -14,11 +14,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
     public class RequireComponent : Attribute
     {
-        public Type m_Type0;
+        public Type requiredComponent;
 
         public RequireComponent(Type requiredComponent)
         {
-            m_Type0 = requiredComponent;
+            this.requiredComponent = requiredComponent;
         }
     }
 
@@ -51,8 +51,8 @@ namespace UnityEngine
         {
             foreach (RequireComponent required in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                if (!components.Exists(required.m_Type0.IsInstanceOfType))
-                    AddComponent(required.m_Type0);
+                if (!components.Exists(required.requiredComponent.IsInstanceOfType))
+                    AddComponent(required.requiredComponent);
             }
             var component = (Component)Activator.CreateInstance(componentType);
             component.gameObject = this;
